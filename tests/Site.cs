@@ -53,7 +53,7 @@ public class Site : IDisposable
         smtp = Process.Start("/usr/bin/python3", new[] { "-m", "aiosmtpd", "-n", "-l", "127.0.0.1:25", "-c", "aiosmtpd.handlers.Mailbox", Correio });
         Cliente = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri("http://127.0.0.1:" + porta + "/") };
 
-        for (int tentativa = 0; ; tentativa++)
+        for (int tentativa = 0; tentativa < 180; tentativa++)
         {
             try
             {
@@ -62,7 +62,7 @@ public class Site : IDisposable
                     break;
                 }
             }
-            catch (AggregateException) when (tentativa < 120)
+            catch (AggregateException)
             {
             }
             Thread.Sleep(1000);
