@@ -1,6 +1,7 @@
-using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.Linq;
 using System.Reflection;
 using Mono.Data.Sqlite;
 
@@ -40,15 +41,16 @@ namespace PubliteNET
         private static SqliteCommand Comando(SqliteConnection conexao, string sql, object parametros)
         {
             SqliteCommand comando = new SqliteCommand(sql, conexao);
-            foreach (PropertyInfo propriedade in parametros.GetType().GetProperties())
+            foreach (PropertyInfo propriedade in Preenchidas(parametros))
             {
-                object valor = propriedade.GetValue(parametros, null);
-                if (valor != null)
-                {
-                    comando.Parameters.AddWithValue("@" + propriedade.Name, valor);
-                }
+                comando.Parameters.AddWithValue("@" + propriedade.Name, propriedade.GetValue(parametros, null));
             }
             return comando;
+        }
+
+        public static IEnumerable<PropertyInfo> Preenchidas(object objeto)
+        {
+            return objeto.GetType().GetProperties().Where(p => p.GetValue(objeto, null) != null);
         }
 
         #endregion

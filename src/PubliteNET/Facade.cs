@@ -80,13 +80,13 @@ namespace PubliteNET
 
         public static void ClientesIncluir(Clientes objClientesVO)
         {
-            string[] colunas = Preenchidas(objClientesVO).Select(p => p.Name).ToArray();
+            string[] colunas = AcessoDados.Preenchidas(objClientesVO).Select(p => p.Name).ToArray();
             AcessoDados.Executar(string.Format("INSERT INTO Clientes ({0}) VALUES (@{1})", string.Join(", ", colunas), string.Join(", @", colunas)), objClientesVO);
         }
 
         internal static DataSet ListarDataSet(object exemplo)
         {
-            string[] condicoes = Preenchidas(exemplo).Select(p => p.Name + " = @" + p.Name).ToArray();
+            string[] condicoes = AcessoDados.Preenchidas(exemplo).Select(p => p.Name + " = @" + p.Name).ToArray();
             string sql = "SELECT * FROM " + exemplo.GetType().Name;
             if (condicoes.Length > 0)
             {
@@ -117,11 +117,6 @@ namespace PubliteNET
         private static T Ler<T>(T exemplo) where T : new()
         {
             return Listar(exemplo).FirstOrDefault();
-        }
-
-        private static IEnumerable<PropertyInfo> Preenchidas(object objeto)
-        {
-            return objeto.GetType().GetProperties().Where(p => p.GetValue(objeto, null) != null);
         }
 
         #endregion
