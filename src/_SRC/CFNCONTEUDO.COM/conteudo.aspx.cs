@@ -138,7 +138,6 @@ public partial class conteudo : System.Web.UI.Page
     {
         DataSet ds;
         DataTable DT;
-        Int32 cont = 0;
         Literal ltl;
 
         Menus objMenusVO = new Menus();
@@ -177,8 +176,6 @@ public partial class conteudo : System.Web.UI.Page
                         ltl.Text = string.Format("<p>&raquo; <a href=\"conteudo.aspx?IDMenu={0}&IDConteudo={1}\" class=\"maisconteudo\">{2}</a></p>", dr["IDMenu"], dr["ID"], dr["Titulo"]);
                     }
                     pnlConteudo.Controls.Add(ltl);
-
-                    cont++;
                 }
             }
         }
